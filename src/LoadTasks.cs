@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Start and Update are empty, so attaching this adds no behaviour.
+/// </summary>
+public class LoadTasks : MonoBehaviour{
+	void Start (){
+    }
+
+	void Update (){
+    }
+}
