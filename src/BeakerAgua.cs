@@ -1,4 +1,5 @@
 using UnityEngine;
+using DG.Tweening;
 
 public partial class BeakerAgua : MonoBehaviour
 {
@@ -57,5 +58,29 @@ public partial class BeakerAgua : MonoBehaviour
         {
             EcharAguaEnTapa(other.GetComponent<TapaControlSuccion>());
         }
+    }
+
+    void EcharAguaEnEmbudo(Embudo embudo)
+    {
+        EcharAgua(finalPosEmbudo);
+        embudo.Llenar();
+    }
+
+    void EcharAguaEnTapa(TapaControlSuccion tapa)
+    {
+        EcharAgua(finalPosTapa);
+        tapa.Llenar();
+    }
+
+    /// <summary>
+    /// The beaker goes over the target, empties its water and goes back to where it started.
+    /// </summary>
+    void EcharAgua(Transform finalPos)
+    {
+        aguaEchada = true;
+        float time = 1f;
+        transform.DOMove(finalPos.position, time);
+        agua.transform.DOScaleY(0f, time).SetDelay(time);
+        transform.DOMove(posInicial, time).SetDelay(2 * time);
     }
 }

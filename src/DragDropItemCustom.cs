@@ -94,6 +94,7 @@ public class DragDropItemCustom : MonoBehaviour
 	void Awake ()
     {
         mTrans = transform;
+        mParent = transform.parent;
     }
 
 	void OnDrag (Vector2 delta){
