@@ -2,6 +2,7 @@
 // objects that begin or stop overlapping get OnTriggerEnter2D or OnTriggerExit2D.
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -67,13 +68,19 @@ namespace UnityEngine
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
 					Collider2D a = colliders[i], b = colliders[j];
-					if (!ReferenceEquals(a.Body, b.Body) && Overlap(corners[a], corners[b])) now.Add((a, b));
+					if (!ReferenceEquals(a.Body, b.Body) && Overlap(corners[a], corners[b])) now.Add(Key(a, b));
 				}
 			}
 			foreach (var pair in now.Where(p => !touching.Contains(p)).ToList()) Send(pair, "OnTriggerEnter2D");
 			foreach (var pair in touching.Where(p => !now.Contains(p)).ToList()) Send(pair, "OnTriggerExit2D");
 			touching.Clear();
 			touching.UnionWith(now);
+		}
+
+		/// <summary>The same for a pair whatever the order the colliders were found in.</summary>
+		static (Collider2D, Collider2D) Key(Collider2D a, Collider2D b)
+		{
+			return RuntimeHelpers.GetHashCode(a) <= RuntimeHelpers.GetHashCode(b) ? (a, b) : (b, a);
 		}
 
 		static void Send((Collider2D, Collider2D) pair, string message)
