@@ -56,7 +56,7 @@ public static class Learner
 		}
 	}
 
-	/// <summary>The name and text of every active label that isn't faded out.</summary>
+	/// <summary>The name and text of every active label that isn't faded out (labels are untagged).</summary>
 	public static IEnumerable<string> Labels()
 	{
 		return GameObject.FindGameObjectsWithTag("Untagged").Select(o => o.GetComponent<UILabel>())

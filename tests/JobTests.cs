@@ -121,6 +121,7 @@ public class JobTests
 		Assert.Null(Game.Advice);
 		Game.Do("wait 1");
 		Assert.NotNull(GameObject.Find("PinzasTuboMedio"));
+		Assert.Equal(5f, Game.Score);
 	}
 
 	[Fact]

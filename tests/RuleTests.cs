@@ -29,14 +29,16 @@ public class RuleTests
 	}
 
 	[Theory]
-	[InlineData("infiltrar", "", 1.3f, Pequena + " Ademas n" + Rueda + Incompleta)]
-	[InlineData("infiltrar", "mouse 300 300\npress JeringaPequena\nmouse 342 258 0.5\nrelease\npress embolo\nmouse 349 258 0.2\nrelease", 2.05f, "N" + Rueda + Incompleta)]
+	[InlineData("infiltrar", "Infiltrar FinishTask", 1.3f, Pequena + " Ademas n" + Rueda + Incompleta)]
+	[InlineData("infiltrar", "mouse 300 300\npress JeringaPequena\nmouse 342 258 0.5\nrelease\npress embolo\nmouse 349 258 0.2\nrelease\nInfiltrar FinishTask", 2.05f, "N" + Rueda + Incompleta)]
 	[InlineData("infiltrar", "grande en la rueda", 3.5f, Pequena)]
-	[InlineData("dedo", "", 4.6f, "No metiste el dedo lo suficiente." + Explorar)]
-	[InlineData("dedo", "press Mano\nrelease\nmouse 400 100\npress Mano\nmouse 400 250 0.5\nrelease", 4.6f, Explorar)]
-	[InlineData("tubo", "mouse 400 100\npress TuboTorax\nmouse 400 250 0.5\nrelease", 3.5f, "No metiste el tubo lo suficiente.")]
-	[InlineData("drenado", "press TapaControlSuccion\nrelease", 2.4f, Stand + Doblado + "No llenaste la trampa de agua. " + Camara + "No tapaste la camara de control de succion. " + Tubos)]
-	[InlineData("drenado", "mouse 100 500\npress Embudo\nmouse 328 290 1\nrelease\nwait 1\npress Beaker1\nmouse 538 314 1\nrelease", 3f, Stand + Doblado + Camara + Tubos)]
+	[InlineData("infiltrar", "mouse 300 300\npress JeringaPequena\nmouse 342 258 0.5\nrelease\npress embolo\nmouse 390 258 0.5\nrelease\nInfiltrar CambiarJeringa\nmouse 300 300\npress JeringaGrande\nmouse 393 207 1\nrelease\npress embolo\nmouse 440 207 0.5\nrelease", 2.7f, "N" + Rueda + Incompleta)]
+	[InlineData("dedo", "DisecarDedo-TI FinishTask", 4.6f, "No metiste el dedo lo suficiente." + Explorar)]
+	[InlineData("dedo", "press Mano\nrelease\nmouse 400 100\npress Mano\nmouse 400 250 0.5\nrelease\nDisecarDedo-TI FinishTask", 4.6f, Explorar)]
+	[InlineData("tubo", "mouse 400 100\npress TuboTorax\nmouse 400 250 0.5\nrelease\nMeterTubo-TI FinishTask", 3.5f, "No metiste el tubo lo suficiente.")]
+	[InlineData("tubo", "wait 60", 3.5f, "No metiste el tubo lo suficiente.")]
+	[InlineData("drenado", "press TapaControlSuccion\nrelease\nSistemaDrenado-TI FinishTask", 2.4f, Stand + Doblado + "No llenaste la trampa de agua. " + Camara + "No tapaste la camara de control de succion. " + Tubos)]
+	[InlineData("drenado", "mouse 100 500\npress Embudo\nmouse 328 290 1\nrelease\nwait 1\npress Beaker1\nmouse 538 314 1\nrelease\nSistemaDrenado-TI FinishTask", 3f, Stand + Doblado + Camara + Tubos)]
 	public void EachHandsOnStepLosesPointsWithItsReasonForWhatWasLeftUndone(string step, string moves, float score, string reason)
 	{
 		if (step == "infiltrar") Game.Play("preeliminar", "infiltrar-zona", "armar-jeringa", "pausa-seguridad");
@@ -45,10 +47,9 @@ public class RuleTests
 		if (step == "drenado") Game.Do(Game.Tubo);
 		if (moves == "grande en la rueda")
 		{
-			moves = Game.Infiltrar.Replace("mouse 393 207 1", "mouse 342 258 0.5\nrelease\npress embolo\nmouse 349 258 0.2\nrelease\nmouse 342 258\npress JeringaGrande\nmouse 393 207 0.5").Replace("\nInfiltrar FinishTask", "");
+			moves = Game.Infiltrar.Replace("mouse 393 207 1", "mouse 342 258 0.5\nrelease\npress embolo\nmouse 349 258 0.2\nrelease\nmouse 342 258\npress JeringaGrande\nmouse 393 207 0.5");
 		}
 		Game.Do(moves);
-		Game.Do(step == "infiltrar" ? "Infiltrar FinishTask" : step == "dedo" ? "DisecarDedo-TI FinishTask" : step == "tubo" ? "MeterTubo-TI FinishTask" : "SistemaDrenado-TI FinishTask");
 		Assert.Equal(score, Game.Score, 3);
 		Game.Do("wait 1");
 		Assert.Equal(reason, Game.Advice);

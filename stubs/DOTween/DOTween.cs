@@ -33,16 +33,15 @@ namespace DG.Tweening
 		/// <summary>Seconds played.</summary>
 		public float Elapsed(bool includeLoops = true) { return position; }
 
-		public float ElapsedPercentage(bool includeLoops = true) { return duration > 0f ? position / duration : 1f; }
+		public float ElapsedPercentage() { return duration > 0f ? position / duration : 1f; }
 
 		/// <summary>Moves the tween to that second, starting it if it has not started.</summary>
-		public void Goto(float to, bool andPlay = false)
+		public void Goto(float to)
 		{
 			if (target == null) return;
 			if (apply == null) apply = starter();
 			position = Mathf.Clamp(to, 0f, duration);
 			apply(ElapsedPercentage());
-			if (andPlay) paused = false;
 		}
 
 		/// <summary>One frame for every playing tween; a tween whose object is gone stops.</summary>

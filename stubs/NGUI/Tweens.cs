@@ -45,8 +45,6 @@ public abstract class UITweener : MonoBehaviour
 	float factor;
 	bool forward = true;
 
-	public float tweenFactor { get { return factor; } }
-
 	/// <summary>Plays on from where it is.</summary>
 	public void Play(bool playForward = true)
 	{
