@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -109,8 +110,9 @@ public static class Levels
 		var manager = nivel.AddComponent<PlayBackManager>();
 		manager.levelAnimator = nivel.AddComponent<Animator>();
 		var clips = nivel.AddComponent<TaskClips>();
-		clips.triggers = LevelDatabase.Tareas(GameState.levelId).Keys.ToArray();
-		foreach (Tarea tarea in LevelDatabase.Tareas(GameState.levelId).Values)
+		Dictionary<string, Tarea> tareas = LevelDatabase.Tareas(GameState.levelId);
+		clips.triggers = tareas.Keys.ToArray();
+		foreach (Tarea tarea in tareas.Values)
 			foreach (string objeto in tarea.Objetos) Make(objeto, nivel.transform);
 
 		GameObject scoreObject = Make("Score");
@@ -171,7 +173,7 @@ public static class Levels
 	/// </summary>
 	static void Infiltrar(PlayBackManager manager, Camera cam)
 	{
-		Transform parts = Interactive("Infiltrar", manager, out GameObject ti, out TaskRemainingTime remTime);
+		Transform parts = Interactive("Infiltrar", out GameObject ti, out TaskRemainingTime remTime);
 		var controller = ti.AddComponent<ControllerInfiltrarZona>();
 		controller.manager = manager;
 		controller.remTime = remTime;
@@ -224,7 +226,7 @@ public static class Levels
 	/// <summary>The hand starts at (0, -2) and goes in up to (0, 0), screen (400, 300).</summary>
 	static void DisecarDedo(PlayBackManager manager, Camera cam)
 	{
-		Transform parts = Interactive("DisecarDedo-TI", manager, out GameObject ti, out TaskRemainingTime remTime);
+		Transform parts = Interactive("DisecarDedo-TI", out GameObject ti, out TaskRemainingTime remTime);
 		var controller = ti.AddComponent<ControllerDisecarDedo>();
 		controller.manager = manager;
 		controller.remTime = remTime;
@@ -239,7 +241,7 @@ public static class Levels
 	/// <summary>The chest tube starts at (0, -3) and goes in up to (0, 0).</summary>
 	static void MeterTubo(PlayBackManager manager)
 	{
-		Transform parts = Interactive("MeterTubo-TI", manager, out GameObject ti, out TaskRemainingTime remTime);
+		Transform parts = Interactive("MeterTubo-TI", out GameObject ti, out TaskRemainingTime remTime);
 		var controller = ti.AddComponent<ControllerMeterTubo>();
 		controller.manager = manager;
 		controller.remTime = remTime;
@@ -256,7 +258,7 @@ public static class Levels
 	/// </summary>
 	static void SistemaDrenado(PlayBackManager manager, Camera cam)
 	{
-		Transform parts = Interactive("SistemaDrenado-TI", manager, out GameObject ti, out TaskRemainingTime remTime);
+		Transform parts = Interactive("SistemaDrenado-TI", out GameObject ti, out TaskRemainingTime remTime);
 		var controller = ti.AddComponent<ControllerSistemaDrenado>();
 		controller.manager = manager;
 		controller.remTime = remTime;
@@ -349,7 +351,7 @@ public static class Levels
 	}
 
 	/// <summary>A hands-on step: its controller's object, a hidden child 0 for the parts and a hidden timer.</summary>
-	static Transform Interactive(string name, PlayBackManager manager, out GameObject ti, out TaskRemainingTime remTime)
+	static Transform Interactive(string name, out GameObject ti, out TaskRemainingTime remTime)
 	{
 		ti = Make(name);
 		GameObject parts = Make("Partes", ti.transform);

@@ -63,12 +63,13 @@ namespace UnityEngine
 				.Where(c => c.enabled && !c.destroyed).ToList();
 			var now = new HashSet<(Collider2D, Collider2D)>();
 			var corners = colliders.ToDictionary(c => c, c => c.Corners());
+			var bodies = colliders.ToDictionary(c => c, c => c.Body);
 			for (int i = 0; i < colliders.Count; i++)
 			{
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
 					Collider2D a = colliders[i], b = colliders[j];
-					if (!ReferenceEquals(a.Body, b.Body) && Overlap(corners[a], corners[b])) now.Add(Key(a, b));
+					if (!ReferenceEquals(bodies[a], bodies[b]) && Overlap(corners[a], corners[b])) now.Add(Key(a, b));
 				}
 			}
 			foreach (var pair in now.Where(p => !touching.Contains(p)).ToList()) Send(pair, "OnTriggerEnter2D");
