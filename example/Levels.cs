@@ -52,7 +52,8 @@ public static class Levels
 		tile.AddComponent<SnapSurface>();
 		tile.AddComponent<BoxCollider>();
 		tiles.tileNumber = ids.Length;
-		tiles.tileHeigth = tiles.tileWidth = 100;
+		tiles.tileHeigth = 100;
+		tiles.tileWidth = 80;
 		tiles.reparentTarget = Make("TaskLine").transform;
 		tiles.returnTarget = Make("Cards").transform;
 

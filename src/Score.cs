@@ -44,6 +44,7 @@ public class Score : MonoBehaviour {
 	}
 
 	void CalculateSequenceMaxLength(){
+		secMaxLength = 0;
 		foreach(SecuenciaObligada sec in secsObligadas){
 			secMaxLength = Mathf.Max(sec.Tareas.Length, secMaxLength);
 		}
@@ -93,12 +94,14 @@ public class Score : MonoBehaviour {
 		}
 		
 		foreach(FaltaNoGrave f in faltasNoGraves){
-			// Reads the previous task, so it would fail on the first task if any minor mistakes
-			// were defined.
-			bool terminaSec1 = f.Secuencia1.Tareas[f.Secuencia1.Tareas.Length-1].Id == GameState.orderedTasks[taskIndex-1];
+			// The first task has no previous task, so it can't follow Secuencia1.
+			bool terminaSec1 = taskIndex > 0 && f.Secuencia1.Tareas[f.Secuencia1.Tareas.Length-1].Id == GameState.orderedTasks[taskIndex-1];
 			if(f.Secuencia2.Tareas[0].Id == taskI && terminaSec1){
 				razon = f.Razon;
 				score -= f.Penalizacion;
+				if(score < 0){
+					score = 0;
+				}
 				hayRazon = true;
 				break;
 			}
@@ -158,7 +161,7 @@ public class Score : MonoBehaviour {
 		// matches use the remaining ones.
 		if(secuencia != null && secuencia.Tareas[secuencia.Tareas.Length-1].Id == taskI){
 			sequenceIndex++;
-			indexLastSecIncrement = taskIndex;
+			indexLastSecIncrement = taskIndex + 1;
 			secsObligadas.Remove(secuencia);
 			CalculateSequenceMaxLength();
 		}
@@ -166,7 +169,7 @@ public class Score : MonoBehaviour {
 			// Without finishing a sequence, the slot still advances every secMaxLength tasks. With
 			// a maximum length of 3, that means tasks 2, 5, and so on after the last advance.
 			if((taskIndex - indexLastSecIncrement + 1) % secMaxLength == 0){
-				indexLastSecIncrement = taskIndex;
+				indexLastSecIncrement = taskIndex + 1;
 				sequenceIndex++;
 			}
 		}

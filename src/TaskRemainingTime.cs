@@ -31,9 +31,10 @@ public class TaskRemainingTime : MonoBehaviour {
 		
 		remainingSeconds = countDownSeconds - elapsedTime;
 
-		if(remainingSeconds <= 0){
-			// Called every frame after expiry, and it needs a subscriber or it throws.
+		if(remainingSeconds <= 0 && myDelegate != null){
+			// Called once after expiry; the next task's InitTarea sets it again.
 			myDelegate();
+			myDelegate = null;
 		}
 		
 		// Ceiling shows 0:01 until the time fully runs out; after that values go negative.

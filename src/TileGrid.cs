@@ -19,7 +19,7 @@ public class TileGrid : MonoBehaviour
 			UISprite task = (UISprite)Instantiate(prefab);
 			task.transform.parent = this.gameObject.transform;
 
-			task.SetDimensions(tileHeigth, tileWidth);
+			task.SetDimensions(tileWidth, tileHeigth);
 			task.MakePixelPerfect();
 
 			task.GetComponent<UIDragDropContainer>().reparentTarget = reparentTarget;

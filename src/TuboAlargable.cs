@@ -49,7 +49,7 @@ public class TuboAlargable : MonoBehaviour {
 			if (q5.y < 0) { 
 				q6 = Vector2Extension.Rotate (q6, theta0);
 				q5 = Vector2Extension.Rotate (q5, theta0);
-			} else if (q5.y > 0) { 
+			} else { 
 				q6 = Vector2Extension.Rotate (q6, -theta0);
 				q5 = Vector2Extension.Rotate (q5, -theta0);
 			} 

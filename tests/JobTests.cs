@@ -12,6 +12,7 @@ public class JobTests
 		Game.Load("prueba");
 		Game.Do("hacer-incision OnDragDropRelease TaskTile0\ndisecar-pinza OnDragDropRelease TaskTile1");
 		var tile0 = Game.Get<SnapSurface>("TaskTile0");
+		Assert.Equal((80, 100), (tile0.GetComponent<UISprite>().width, tile0.GetComponent<UISprite>().height));
 		Transform card = GameObject.Find("hacer-incision").transform;
 		Assert.Equal("hacer-incision", tile0.TaskItem.taskId);
 		Assert.Equal(tile0.transform.position, card.position);
@@ -67,10 +68,12 @@ public class JobTests
 
 	[Theory]
 	[InlineData("prueba", "hacer-incision", "disecar-pinza", "disecar-dedo")]
+	[InlineData("prueba", "alistar-tubo", "hacer-incision", "disecar-pinza", "disecar-dedo")]
 	[InlineData("preeliminar", "armar-jeringa", "pausa-seguridad", "infiltrar-zona")]
-	public void PlaybackScoresEachStepAndHandsTheLearnerTheFirstHandsOnStep(string level, string first, string second, string handsOn)
+	public void PlaybackScoresEachStepAndHandsTheLearnerTheFirstHandsOnStep(string level, params string[] order)
 	{
-		Game.Play(level, first, second, handsOn);
+		Game.Play(level, order);
+		Game.Do("wait 1");
 		IEnumerable<string> icons = GameObject.Find("Grid").transform.GetComponentsInChildren<UISprite>().Select(s => s.spriteName);
 		Assert.Equal(GameState.orderedTasks.Reverse(), icons);
 		Assert.Equal(5f, Game.Score);

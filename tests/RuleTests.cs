@@ -15,11 +15,12 @@ public class RuleTests
 
 	[Theory]
 	[InlineData(new[] { "hacer-incision", "disecar-dedo" }, 0f, "cara1", "Luego de disecar con un instrumento curvo, debes disecar con el dedo para asegurar un camino sin obstrucciones.")]
-	[InlineData(new[] { "alistar-tubo", "hacer-incision", "disecar-pinza", "disecar-dedo" }, 0f, "cara1", "Para meter el tubo y conectarlo al sistema de drenado, debes haber preparado el tubo y haber hecho una incision correcta en donde pueda pasar el tubo sin problema")]
+	[InlineData(new[] { "meter-tubo", "sistema-drenado", "alistar-tubo", "hacer-incision" }, 0f, "cara1", "Para meter el tubo y conectarlo al sistema de drenado, debes haber preparado el tubo y haber hecho una incision correcta en donde pueda pasar el tubo sin problema")]
 	[InlineData(new[] { null, "hacer-incision" }, 2f, "cara2", "No pusiste ninguna tarea.")]
 	public void ScoreStopsPlaybackOnABrokenSequenceAFixedSlotOrAnEmptyStep(string[] order, float score, string face, string reason)
 	{
 		Game.Play("prueba", order);
+		if (order[0] == "meter-tubo") Game.Do(Game.Tubo + "\n" + Game.Drenado);
 		Game.Do("wait 3");
 		Assert.Equal(score, Game.Score);
 		Assert.Equal(face, Game.Get<UISprite>("Cara").spriteName);
