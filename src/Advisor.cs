@@ -26,14 +26,14 @@ public class Advisor : MonoBehaviour {
 	public void ShowText(string text){
 		labelText.text = text;
 
-		TweenAlpha ta  = TweenAlpha.Begin( gameObject, 0.1f, 1);
+		TweenAlpha.Begin( gameObject, 0.1f, 1);
 		TweenScale tc  = TweenScale.Begin( gameObject, 0.3f, new Vector3(1,1,1));
 		// The label fades in only after the scale tween ends.
 		edShow = EventDelegate.Add (tc.onFinished, FinishShowFace);
 	}
 
 	void FinishShowFace(){
-		TweenAlpha ta  = TweenAlpha.Begin( labelText.gameObject, 0.3f, 1);
+		TweenAlpha.Begin( labelText.gameObject, 0.3f, 1);
 		// Removes the callback so later tweens on the same component do not call it again.
 		edShow.Clear();
 	}
@@ -45,8 +45,8 @@ public class Advisor : MonoBehaviour {
 	}
 
 	void FinishHideText(){
-		TweenAlpha ta  = TweenAlpha.Begin( gameObject, 0.5f, 0);
-		TweenScale tc  = TweenScale.Begin( gameObject, 0.3f, new Vector3(0.01f,0.01f,0.01f));
+		TweenAlpha.Begin( gameObject, 0.5f, 0);
+		TweenScale.Begin( gameObject, 0.3f, new Vector3(0.01f,0.01f,0.01f));
 		edHide.Clear();
 	}
 }

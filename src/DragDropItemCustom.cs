@@ -48,7 +48,7 @@ public class DragDropItemCustom : MonoBehaviour
             GameObject go = NGUITools.AddChild(surface.gameObject, prefab);
 
             // The item's child named Sprite is cloned as the icon shown in the slot.
-            GameObject icon = ((GameObject)this.transform.FindChild ("Sprite").gameObject);
+            GameObject icon = this.transform.FindChild ("Sprite").gameObject;
             GameObject iconChild = NGUITools.AddChild(go, icon);
 
             Transform t = go.transform;

@@ -15,7 +15,7 @@ public class DragDropSurfaceCustom : MonoBehaviour{
     void OnPress (bool isDown){
         if (isDown && objDrag != null)
         {
-            GameObject droppedItem = ((GameObject)this.transform.FindChild("DroppedItem(Clone)").gameObject);
+            GameObject droppedItem = this.transform.FindChild("DroppedItem(Clone)").gameObject;
             Destroy(droppedItem);
             objDrag.RepositionItem();
             objDrag.gameObject.SetActive(true);

@@ -40,7 +40,6 @@ public class PlayBackManager : MonoBehaviour {
 			}
 		}
 		else{
-			Tarea task = null;
 			if(!hayRazon){
 				PlayNextTask();
 			}

@@ -68,25 +68,25 @@ public class TaskDragDropItem : UIDragDropItem
 			card.transform.position = this.transform.position;
 			
 			//Animar y mostrar carta
-			TweenPosition tPos = TweenPosition.Begin(card.gameObject, tweenDuration, new Vector3(0, 0, 0));
-			TweenHeight tH =  TweenHeight.Begin(card, tweenDuration, Screen.height);
-			TweenWidth tW =  TweenWidth.Begin(card, tweenDuration, Screen.width);
+			TweenPosition.Begin(card.gameObject, tweenDuration, new Vector3(0, 0, 0));
+			TweenHeight.Begin(card, tweenDuration, Screen.height);
+			TweenWidth.Begin(card, tweenDuration, Screen.width);
 			TweenRotation tR =  TweenRotation.Begin(card.gameObject, tweenDuration,Quaternion.Euler(0, 360, 0));
 			// cardShown changes only in FinishTween, when the rotation ends, so a toggle during
 			// the tween repeats the same direction.
 			EventDelegate.Add(tR.onFinished, FinishTween);
 		}
 		else{
-			TweenHeight tH =  TweenHeight.Begin(card, tweenDuration, this.GetComponent<UISprite>().height);
-			TweenWidth tW =  TweenWidth.Begin(card, tweenDuration, this.GetComponent<UISprite>().width);
-			TweenRotation tR =  TweenRotation.Begin(card.gameObject, tweenDuration,Quaternion.Euler(0, 180, 0));
-			TweenAlpha tAlp = TweenAlpha.Begin(content.gameObject, 0.2f, 0);
+			TweenHeight.Begin(card, tweenDuration, this.GetComponent<UISprite>().height);
+			TweenWidth.Begin(card, tweenDuration, this.GetComponent<UISprite>().width);
+			TweenRotation.Begin(card.gameObject, tweenDuration,Quaternion.Euler(0, 180, 0));
+			TweenAlpha.Begin(content.gameObject, 0.2f, 0);
 		}
 	}
 	
 	private void FinishTween(){
 		if(!cardShown){
-			TweenAlpha tAlp = TweenAlpha.Begin(content.gameObject, 0.2f, 1);
+			TweenAlpha.Begin(content.gameObject, 0.2f, 1);
 			cardShown = true;
 		}else{
 			card.gameObject.SetActive(false);

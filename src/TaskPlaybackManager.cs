@@ -31,7 +31,7 @@ public class TaskPlaybackManager : MonoBehaviour
 
     public void PlayNextTask()
     {
-        PlaybackTask[] tasks = (tasksPrefab.transform.GetComponentsInChildren<PlaybackTask>());
+        PlaybackTask[] tasks = tasksPrefab.transform.GetComponentsInChildren<PlaybackTask>();
         for (int i = 0; i < tasks.Length; i++)
         {
             if (tasks[i].order == actualTask + 1)

@@ -36,11 +36,6 @@ public class TuboAlargable : MonoBehaviour {
 			Vector2 q5 = mouse1-centro;
 			Vector2 q6 = mouse2-centro;
 
-			Vector3 Arepuntov1 = cam.ScreenToWorldPoint(new Vector3 (q5.x, q5.y, 0));
-			Vector3 Arepuntov2 = cam.ScreenToWorldPoint(new Vector3 (q6.x, q6.y, 0));
-			Vector3 vectorU = Arepuntov2 - Arepuntov1;
-
-
 			//calcular angulo
 			float theta = Vector2.Angle (q5,q6); 
 			float theta0 = Vector2.Angle(q5, Vector2.right);
