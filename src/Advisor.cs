@@ -29,10 +29,10 @@ public class Advisor : MonoBehaviour {
 		TweenAlpha.Begin( gameObject, 0.1f, 1);
 		TweenScale tc  = TweenScale.Begin( gameObject, 0.3f, new Vector3(1,1,1));
 		// The label fades in only after the scale tween ends.
-		edShow = EventDelegate.Add (tc.onFinished, FinishShowFace);
+		edShow = EventDelegate.Add (tc.onFinished, FinishShowText);
 	}
 
-	void FinishShowFace(){
+	void FinishShowText(){
 		TweenAlpha.Begin( labelText.gameObject, 0.3f, 1);
 		// Removes the callback so later tweens on the same component do not call it again.
 		edShow.Clear();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using DG.Tweening;
 
-public partial class BeakerAgua : MonoBehaviour
+public class BeakerAgua : MonoBehaviour
 {
     public Camera cam;
     public Transform finalPosEmbudo;

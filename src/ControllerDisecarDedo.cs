@@ -22,7 +22,7 @@ public class ControllerDisecarDedo : MonoBehaviour
     {
         botonFinish.gameObject.SetActive(true);
         remTime.countDownSeconds = seconds;
-        remTime.myDelegate = FinishTask;
+        remTime.onTimeUp = FinishTask;
         remTime.gameObject.SetActive(true);
         remTime.StartTimer();
     }

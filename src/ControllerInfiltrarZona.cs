@@ -46,7 +46,7 @@ public class ControllerInfiltrarZona : MonoBehaviour
         remTime.countDownSeconds = seconds;
         // The timer calls FinishTask when it runs out, so the task can end by timeout, by the
         // button, or by both syringes being emptied.
-        remTime.myDelegate = FinishTask;
+        remTime.onTimeUp = FinishTask;
         remTime.gameObject.SetActive(true);
         remTime.StartTimer();
     }
@@ -80,7 +80,7 @@ public class ControllerInfiltrarZona : MonoBehaviour
     private float CalculateScore()
     {
         float score = 0f;
-        string razon2 = null;
+        string razonOtrasZonas = null;
         float alpha = 0f;
 
         GameObject[] zonas = GameObject.FindGameObjectsWithTag("ZonaInfiltrar");
@@ -102,17 +102,17 @@ public class ControllerInfiltrarZona : MonoBehaviour
                 score -= 0.4f;
                 // The leading letter is left off on purpose. The "n"/"N" added below completes it
                 // to "no"/"No" depending on whether it follows another sentence.
-                razon2 = "o usaste la rueda de anestesia para anestesiar las otras zonas del paciente.";
+                razonOtrasZonas = "o usaste la rueda de anestesia para anestesiar las otras zonas del paciente.";
             }
         }
 
-        if (razon2 != null && razon != null)
+        if (razonOtrasZonas != null && razon != null)
         {
-            razon += " Ademas n" + razon2;
+            razon += " Ademas n" + razonOtrasZonas;
         }
-        else if (razon2 != null)
+        else if (razonOtrasZonas != null)
         {
-            razon += "N" + razon2;
+            razon += "N" + razonOtrasZonas;
         }
 
         // A total alpha below 1 means the zones together got less than one zone's full dose.

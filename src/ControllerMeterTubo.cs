@@ -23,7 +23,7 @@ public class ControllerMeterTubo : MonoBehaviour
     {
         botonFinish.gameObject.SetActive(true);
         remTime.countDownSeconds = seconds;
-        remTime.myDelegate = FinishTask;
+        remTime.onTimeUp = FinishTask;
         remTime.gameObject.SetActive(true);
         remTime.StartTimer();
     }

@@ -86,7 +86,7 @@ public class ControllerSistemaDrenado : MonoBehaviour
         botonFinish.gameObject.SetActive(true);
 
         remTime.countDownSeconds = seconds;
-        remTime.myDelegate = FinishTask;
+        remTime.onTimeUp = FinishTask;
         remTime.gameObject.SetActive(true);
         remTime.StartTimer();
     }

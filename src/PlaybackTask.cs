@@ -69,8 +69,8 @@ public class PlaybackTask : MonoBehaviour
                 // task ends. Each clip advances the log one row.
                 if (currentAnim < (currentAnimation.GetClipCount() - 1))
                 {
-                    TaskPlaybackManager logManager1 = GameObject.Find("PlaybackManager").GetComponent<TaskPlaybackManager>();
-                    logManager1.AdvanceTaskLog();
+                    TaskPlaybackManager logManager = GameObject.Find("PlaybackManager").GetComponent<TaskPlaybackManager>();
+                    logManager.AdvanceTaskLog();
                     Play();
                 }
                 else

@@ -115,8 +115,8 @@ public class RotateSyringe : MonoBehaviour
                     {
                         // Travel as a fraction of the full stroke, times 4, so that a whole stroke
                         // adds alpha 4 in total across the zones it touches.
-                        float tmp = (newXAgujaSyringe - prevXAgujaSyringe) / (maxXAnes - xAnesInicial);
-                        z.GetComponent<AnesthetizedZone>().InyectarAnestesia(tmp * 4, tipoJeringa);
+                        float fraccionRecorrido = (newXAgujaSyringe - prevXAgujaSyringe) / (maxXAnes - xAnesInicial);
+                        z.GetComponent<AnesthetizedZone>().InyectarAnestesia(fraccionRecorrido * 4, tipoJeringa);
                     }
                 }
 

@@ -57,7 +57,7 @@ public class Score : MonoBehaviour {
 	public bool CalculateScore( ) {
 
 		string razon = null;
-		string taskI = GameState.orderedTasks[taskIndex];
+		string taskId = GameState.orderedTasks[taskIndex];
 		SecuenciaObligada secuencia = null;
 		bool hayRazon = false;
 
@@ -78,7 +78,7 @@ public class Score : MonoBehaviour {
 		foreach(SecuenciaObligada s in secsObligadas){
 			for(int i = 0; i < s.Tareas.Length; i++){
 				
-				if(s.Tareas[i].Id == taskI){
+				if(s.Tareas[i].Id == taskId){
 					secuencia = s;
 					secAnterior = s;
 					indexTarSecAnterior = i;
@@ -96,7 +96,7 @@ public class Score : MonoBehaviour {
 		foreach(FaltaNoGrave f in faltasNoGraves){
 			// The first task has no previous task, so it can't follow Secuencia1.
 			bool terminaSec1 = taskIndex > 0 && f.Secuencia1.Tareas[f.Secuencia1.Tareas.Length-1].Id == GameState.orderedTasks[taskIndex-1];
-			if(f.Secuencia2.Tareas[0].Id == taskI && terminaSec1){
+			if(f.Secuencia2.Tareas[0].Id == taskId && terminaSec1){
 				razon = f.Razon;
 				score -= f.Penalizacion;
 				if(score < 0){
@@ -159,7 +159,7 @@ public class Score : MonoBehaviour {
 
 		// Finishing a sequence moves to the next fixed slot and drops that sequence, so later
 		// matches use the remaining ones.
-		if(secuencia != null && secuencia.Tareas[secuencia.Tareas.Length-1].Id == taskI){
+		if(secuencia != null && secuencia.Tareas[secuencia.Tareas.Length-1].Id == taskId){
 			sequenceIndex++;
 			indexLastSecIncrement = taskIndex + 1;
 			secsObligadas.Remove(secuencia);

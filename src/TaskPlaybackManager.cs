@@ -7,7 +7,7 @@ public class TaskPlaybackManager : MonoBehaviour
     /// <summary>
     /// Order of the last started task; -1 makes the first call start order 0.
     /// </summary>
-    private int actualTask = -1;
+    private int currentOrder = -1;
 
 	void Start ()
 	{
@@ -34,9 +34,9 @@ public class TaskPlaybackManager : MonoBehaviour
         PlaybackTask[] tasks = tasksPrefab.transform.GetComponentsInChildren<PlaybackTask>();
         for (int i = 0; i < tasks.Length; i++)
         {
-            if (tasks[i].order == actualTask + 1)
+            if (tasks[i].order == currentOrder + 1)
             {
-                actualTask += 1;
+                currentOrder += 1;
 
                 GameObject taskObj = tasks[i].gameObject;
                 InteractiveTask task = taskObj.GetComponent<InteractiveTask>();

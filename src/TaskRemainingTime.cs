@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Countdown that updates a mm:ss label and a slider, and calls myDelegate once time runs out.
+/// Countdown that updates a mm:ss label and a slider, and calls onTimeUp once time runs out.
 /// </summary>
 public class TaskRemainingTime : MonoBehaviour {
 
@@ -12,8 +12,8 @@ public class TaskRemainingTime : MonoBehaviour {
 	private int roundedRemainingSeconds;
 	private int displaySeconds;
 	private int displayMinutes;
-	public delegate void MyDelegate();
-	public MyDelegate myDelegate;
+	public delegate void TimeUpHandler();
+	public TimeUpHandler onTimeUp;
 
 	// Use this for initialization
 	void Start () {
@@ -31,10 +31,10 @@ public class TaskRemainingTime : MonoBehaviour {
 		
 		remainingSeconds = countDownSeconds - elapsedTime;
 
-		if(remainingSeconds <= 0 && myDelegate != null){
+		if(remainingSeconds <= 0 && onTimeUp != null){
 			// Called once after expiry; the next task's InitTarea sets it again.
-			myDelegate();
-			myDelegate = null;
+			onTimeUp();
+			onTimeUp = null;
 		}
 		
 		// Ceiling shows 0:01 until the time fully runs out; after that values go negative.
