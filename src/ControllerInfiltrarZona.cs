@@ -95,7 +95,7 @@ public class ControllerInfiltrarZona : MonoBehaviour
             }
 
             // The divisor 4 assumes four zones, matching the ×4 used in RotateSyringe.
-            alpha += (z.GetComponent<SpriteRenderer>().color.a)/(4);
+            alpha += z.GetComponent<SpriteRenderer>().color.a / 4;
 
             if (!z.GetComponent<AnesthetizedZone>().llegoConRueda)
             {
